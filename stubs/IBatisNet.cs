@@ -46,7 +46,7 @@ namespace IBatisNet.DataAccess
             DalSession session = current.Value;
             if (session != null)
             {
-                return work(session.Transaction.Connection, session.Transaction);
+                return work(session.Connection, session.Transaction);
             }
             using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
             {
@@ -57,13 +57,13 @@ namespace IBatisNet.DataAccess
 
     internal class DalSession : IBatisNet.Common.IDalSession
     {
+        internal readonly NpgsqlConnection Connection;
         internal readonly NpgsqlTransaction Transaction;
-        private readonly NpgsqlConnection connection;
         private readonly ThreadLocal<DalSession> owner;
 
         public DalSession(NpgsqlConnection connection, ThreadLocal<DalSession> owner)
         {
-            this.connection = connection;
+            Connection = connection;
             this.owner = owner;
             Transaction = connection.BeginTransaction();
         }
@@ -80,7 +80,7 @@ namespace IBatisNet.DataAccess
         {
             owner.Value = null;
             Transaction.Dispose();
-            connection.Dispose();
+            Connection.Dispose();
         }
     }
 }
