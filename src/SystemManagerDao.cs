@@ -38,9 +38,7 @@ namespace C5.Framework.Service.SystemManager
 
             // No parameter object is passed, so every row the mapped query returns comes back as a
             // SystemParamInfo.
-            IList<SystemParamInfo> ilist = base.ExecuteQueryForList<SystemParamInfo>(statementName, null);
-
-            return ilist;
+            return base.ExecuteQueryForList<SystemParamInfo>(statementName, null);
         }
     }
 }
